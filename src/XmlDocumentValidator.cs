@@ -22,11 +22,9 @@ namespace Telerik.RadUploadUtils
 
 			xscDoc.Add("",xsdDoc);
 
-			XmlTextReader strReader = new XmlTextReader(new MemoryStream(Encoding.ASCII.GetBytes(xmlDoc.OuterXml)));
-			strReader.XmlResolver = null;
+			XmlTextReader strReader = new XmlTextReader(new MemoryStream(Encoding.UTF8.GetBytes(xmlDoc.OuterXml)));
 
 			XmlValidatingReader valReader = new XmlValidatingReader(strReader);
-			valReader.XmlResolver = null;
 
 			valReader.Schemas.Add(xscDoc);
 			valReader.ValidationEventHandler += new ValidationEventHandler(ValidationErrorHandler);
