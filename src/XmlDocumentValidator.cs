@@ -22,7 +22,7 @@ namespace Telerik.RadUploadUtils
 
 			xscDoc.Add("",xsdDoc);
 
-			XmlTextReader strReader = new XmlTextReader(new MemoryStream(Encoding.UTF8.GetBytes(xmlDoc.OuterXml)));
+			XmlTextReader strReader = new XmlTextReader(new StringReader(xmlDoc.OuterXml));
 
 			XmlValidatingReader valReader = new XmlValidatingReader(strReader);
 

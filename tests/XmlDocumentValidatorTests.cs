@@ -21,6 +21,7 @@ public class XmlDocumentValidatorTests
 	{
 		XmlDocumentValidator validator = new XmlDocumentValidator();
 		Assert.True(Validate(validator, "<order><qty>3</qty><qty>4</qty><city>Zürich</city></order>"));
+		Assert.True(Validate(validator, "<?xml version='1.0' encoding='iso-8859-1'?><order><qty>3</qty><city>Zürich</city></order>"));
 		Assert.Equal(string.Empty, validator.LastValidationMessage);
 	}
 
