@@ -1,7 +1,6 @@
 using System.Xml;
 using System.Xml.Schema;
 using System.IO;
-using System.Text;
 
 namespace Telerik.RadUploadUtils
 {
